@@ -33,8 +33,9 @@ public class HelpScreenManager : MonoBehaviour {
 			Persistent.self.TogglePause( true );
 			HelpScreenContainer.SetActive( true );
 			
-			// Finish callbacks are removed on show so the forward tweens finishing do not count
-			// toward hiding the container.
+			// Finish callbacks are removed on show, and the count of a close cut short starts over,
+			// so the forward tweens finishing do not count toward hiding the container.
+			TotalComplete = 0;
 			PaperTween.RemoveOnFinished( new EventDelegate ( HelpStateComplete ));
 			DarkenBGTween.RemoveOnFinished( new EventDelegate ( HelpStateComplete ));
 			TapToResume.RemoveOnFinished( new EventDelegate ( HelpStateComplete ));
@@ -55,10 +56,12 @@ public class HelpScreenManager : MonoBehaviour {
 	IEnumerator CleanUpHelpScreen ( )
 	{
 		// Waits until the paper has scrolled back to its default position before the close
-		// animation starts.
+		// animation starts; reopened meanwhile, the close is called off.
 		while (!DragPaper.Instance.ScrollBackToDefault() ) 
 		{						
 			yield return null;
+			if ( isShowing )
+				yield break;
 		}
 		// Callbacks are added only for the closing run, so HelpStateComplete fires three times,
 		// once per reversed tween.

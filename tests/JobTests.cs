@@ -78,6 +78,14 @@ public class JobTests
 			GameScene.Run( 0.5f );
 			Assert.False( Help.HelpScreenContainer.activeSelf );
 		}
+		Help.ToggleHelpScreen();
+		DragPaper.Instance.transform.localPosition = new Vector3( 0, 500, 0 );
+		Help.ToggleHelpScreen();
+		GameScene.Run( 0.125f );
+		Help.ToggleHelpScreen();
+		GameScene.Run( 2.0f );
+		Assert.True( Help.HelpScreenContainer.activeSelf );
+		Assert.Equal( 0.0f, Time.timeScale );
 	}
 
 	[Fact]
