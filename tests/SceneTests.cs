@@ -8,11 +8,11 @@ using Xunit;
 [assembly: CollectionBehavior( DisableTestParallelization = true )]
 
 /// <summary>
-/// One test a job, each on a freshly loaded example scene.
+/// Each test plays one part of the game on a freshly loaded example scene.
 /// </summary>
-public class JobTests
+public class SceneTests
 {
-	public JobTests ( )
+	public SceneTests ( )
 	{
 		GameScene.Load();
 	}
